@@ -357,7 +357,7 @@ namespace 光照上位机
                         IRVALUE.Visible = false;
                         IRLIMIT.Visible = false;
                     }
-                    pictureBox1.Image = Image.FromFile(Application.StartupPath + "\\red.png");
+                    pictureBox1.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "red.png"));
                     names = System.IO.Ports.SerialPort.GetPortNames();
                     if(names.Length>0)
                     {
@@ -666,7 +666,7 @@ namespace 光照上位机
                                 {
                                     label31.Text = "Com OK";
                                 }                                
-                                pictureBox1.Image = Image.FromFile(Application.StartupPath + "\\green.png");
+                                pictureBox1.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "green.png"));
                                 if (ListUpdataStatus2 == 1)
                                 {
                                     ListUpdataStatus2 = 0;
