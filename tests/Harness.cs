@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -115,6 +116,7 @@ namespace LightTester.Tests
     {
         static int count;
         public readonly string Link = "/dev/ttyUSBtest" + Process.GetCurrentProcess().Id + "_" + ++count;
+        public readonly ConcurrentQueue<string> Commands = new ConcurrentQueue<string>();
         readonly string reading = Path.GetTempFileName();
         readonly string records = Path.GetTempFileName();
         readonly Process process;
@@ -125,7 +127,10 @@ namespace LightTester.Tests
             File.WriteAllLines(records, stored);
             string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/meter/meter.py");
             process = Process.Start(new ProcessStartInfo("python3",
-                $"\"{script}\" --link {Link} --address {address} --reading {reading} --records {records}") { UseShellExecute = false });
+                $"\"{script}\" --link {Link} --address {address} --reading {reading} --records {records}")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            process.OutputDataReceived += (s, e) => Commands.Enqueue(e.Data);
+            process.BeginOutputReadLine();
             for (int i = 0; i < 250 && !File.Exists(Link); i++)
                 Thread.Sleep(20);
         }
@@ -137,10 +142,10 @@ namespace LightTester.Tests
 
         public void Dispose()
         {
-            if (!process.HasExited)
-                process.Kill();
+            Process.Start("kill", process.Id.ToString()).WaitForExit();
             process.WaitForExit();
-            File.Delete(Link);
+            for (int i = 0; i < 100 && Directory.GetFiles("/dev", Path.GetFileName(Link)).Length > 0; i++)
+                Thread.Sleep(20);
         }
     }
 }
