@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using Timer = System.Windows.Forms.Timer;
 using Xunit;
 using 光照上位机;
@@ -81,6 +82,35 @@ namespace LightTester.Tests
         public bool Connected()
         {
             return Tick(() => Text("label31") == "连接成功" || Text("label31") == "Com OK");
+        }
+
+        // Waits until the program has read this reading ("UV VL IR", "-" for none) from the meter, in transmittance mode.
+        public void Reading(Meter meter, string values)
+        {
+            meter.Read(values);
+            string[] expected = values.Split(' ').Select(v => v == "-" ? "  " : v).ToArray();
+            Assert.True(Tick(() => Get<string[]>("SingleData").SequenceEqual(expected)));
+        }
+
+        // Connects and records each reading with the test button.
+        public void Record(Meter meter, params string[] readings)
+        {
+            Assert.True(Connected());
+            foreach (string values in readings)
+            {
+                Reading(meter, values);
+                Click("btnTest");
+            }
+        }
+
+        public string[] Row(string list, int row)
+        {
+            return Get<ListView>(list).Items[row].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Take(3).Select(s => s.Text).ToArray();
+        }
+
+        public double[] Chart(int series)
+        {
+            return Get<Chart>("chart1").Series[series].Points.Select(p => p.YValues[0]).ToArray();
         }
 
         // Runs the action; the first modal dialog that it opens is handed to answer (closed when no answer is given).

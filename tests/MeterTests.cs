@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using IniOperation;
 using Xunit;
 
@@ -14,11 +13,6 @@ namespace LightTester.Tests
         static int Light(App app)
         {
             return ((Bitmap)app.Get<PictureBox>("pictureBox1").Image).GetPixel(0, 0).ToArgb();
-        }
-
-        static string[] Values(ListView list, int row)
-        {
-            return list.Items[row].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Take(3).Select(s => s.Text).ToArray();
         }
 
         [Fact]
@@ -78,11 +72,11 @@ namespace LightTester.Tests
                 app.Click("toolStripMenuItem1");
                 ListView shown = app.Get<ListView>("listViewDisplay");
                 Assert.True(app.Tick(() => shown.Items.Count == 3));
-                Assert.Equal(new[] { "12.3%", "45.6%", "78.9%" }, Values(app.Get<ListView>("listViewData"), 0));
-                Assert.Equal(new[] { "87.7%", "54.4%", "21.1%" }, Values(shown, 0));
+                Assert.Equal(new[] { "12.3%", "45.6%", "78.9%" }, app.Row("listViewData", 0));
+                Assert.Equal(new[] { "87.7%", "54.4%", "21.1%" }, app.Row("listViewDisplay", 0));
                 Assert.Equal(Color.Red, shown.Items[2].SubItems[1].ForeColor);
                 Assert.NotEqual(Color.Red, shown.Items[0].SubItems[1].ForeColor);
-                Assert.Equal(new[] { 87.7, 85, 90.2 }, app.Get<Chart>("chart1").Series[0].Points.Select(p => p.YValues[0]));
+                Assert.Equal(new[] { 87.7, 85, 90.2 }, app.Chart(0));
                 Assert.Equal("90.2%", app.Text("lblUVB"));
                 Assert.True(shown.Items[2].Selected);
             }
