@@ -9,7 +9,7 @@ dotnet build src -nologo -v q
 out=$PWD/src/bin/Debug/net48
 reading=${READING:-/tmp/lighttester-reading.txt}
 echo "${1:-45.2} ${2:-70.5} ${3:--}" > "$reading"
-python3 stubs/meter/meter.py --link /dev/ttyUSB0 --reading "$reading" --records stubs/meter/records.txt &
+python3 stubs/meter/meter.py --link /dev/ttyUSB0 --reading "$reading" --records stubs/meter/records.txt > /dev/null &
 trap 'kill $!' EXIT
 run=(); [ -n "$DISPLAY" ] || run=(xvfb-run -a)
 MONO_IOMAP=all LD_PRELOAD=$out/ttyshim.so "${run[@]}" mono "$out/LightTester.exe"

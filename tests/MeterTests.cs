@@ -122,7 +122,8 @@ namespace LightTester.Tests
                 App app = new App();
                 Assert.True(app.Connected());
                 app.Dispose();
-                Thread.Sleep(100);
+                for (int i = 0; i < 100 && !meter.Commands.Contains("Close 0"); i++)
+                    Thread.Sleep(20);
                 Assert.Contains("Close 0", meter.Commands);
             }
         }
