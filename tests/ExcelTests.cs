@@ -26,7 +26,7 @@ namespace LightTester.Tests
             string[][] rows = new string[7][];
             rows[6] = new[] { "SN", "IR1", "VL", "IR2" };
             IEnumerable<Dictionary<string, object>> sheet = rows.Concat(records).Select(r =>
-                Enumerable.Range(0, 18).ToDictionary(c => c.ToString(), c => (object)(r == null ? null : c < 4 ? r[c] : c == 17 ? "10:00 0" + c : null)));
+                Enumerable.Range(0, 18).ToDictionary(c => c.ToString(), c => (object)(r == null ? null : c < 4 ? r[c] : c == 17 ? "10:00 00.000" : null)));
             MiniExcel.SaveAs(path, sheet, printHeader: false);
             return path;
         }
@@ -44,6 +44,7 @@ namespace LightTester.Tests
                 Assert.Equal(3, app.Get<ListView>("listViewData").Items.Count);
                 Assert.Equal(new[] { "9.8%", " ", "85.1%" }, app.Row("listViewData", 2));
                 Assert.Equal("3", app.Get<ListView>("listViewDisplay").Items[2].Text);
+                Assert.Equal("10:00 00.000", app.Get<ListView>("listViewDisplay").Items[2].SubItems[4].Text);
                 Assert.Equal(new[] { "87.70%", "54.40%", "21.10%" }, app.Row("listViewDisplay", 0));
                 Assert.Equal(new[] { "90.20%", "", "14.90%" }, app.Row("listViewDisplay", 2));
                 Assert.Equal(new[] { 87.7, 85, 90.2 }, app.Chart(0).Select(v => System.Math.Round(v, 2)));
