@@ -167,6 +167,15 @@ namespace LightTester.Tests
                 Assert.True(stayed);
                 Assert.Equal("0.1%", app.Text("lblUVL"));
                 Assert.Equal(0.1f, app.Get<float[]>("LimitValue")[1]);
+
+                // In OD mode the lower label shows the upper transmittance limit, and stores into it.
+                app.Click("radioButton3");
+                EditLimit(app, "lblUVL", "1");
+                Assert.Equal(10, app.Get<float[]>("LimitValue")[0], 3);
+                Assert.Contains("ConfigStartLimit0=10", File.ReadAllLines(App.ConfigPath));
+                app.Click("radioButton1");
+                app.Click("radioButton3");
+                Assert.Equal(new[] { "1.000D", "3.000D" }, new[] { app.Text("lblUVL"), app.Text("lblUVH") });
             }
         }
 
@@ -299,7 +308,7 @@ namespace LightTester.Tests
                 app.Click("radioButton3");
                 Assert.Equal("VLLL 0.00", EditLimit(app, "lblVLL", "1"));
                 Assert.Equal("1.000D", app.Text("lblVLL"));
-                Assert.Equal(10, limits[3], 3);
+                Assert.Equal(10, limits[2], 3);
 
                 app.Click("radioButton4");
                 EditLimit(app, "lblVLH", "70");

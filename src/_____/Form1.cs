@@ -59,7 +59,7 @@ namespace 光照上位机
                 }
                 if (CurrentRadioStatus == 2)
                 {
-                    this.LimitValue[0] = LimitEdit.OrientValue;
+                    this.LimitValue[1] = LimitEdit.OrientValue;
                 }
                 if (CurrentRadioStatus == 3)
                 {
@@ -105,7 +105,7 @@ namespace 光照上位机
                 }
                 if (CurrentRadioStatus == 2)
                 {
-                    this.LimitValue[1] = LimitEdit.OrientValue;
+                    this.LimitValue[0] = LimitEdit.OrientValue;
                 }
                 if (CurrentRadioStatus == 3)
                 {
@@ -147,7 +147,7 @@ namespace 光照上位机
                 if (CurrentRadioStatus == 2)
                 {
 
-                    this.LimitValue[2] = LimitEdit.OrientValue;
+                    this.LimitValue[3] = LimitEdit.OrientValue;
                 }
                 if (CurrentRadioStatus == 3)
                 {
@@ -188,7 +188,7 @@ namespace 光照上位机
                 if (CurrentRadioStatus == 2)
                 {
 
-                    this.LimitValue[3] = LimitEdit.OrientValue;
+                    this.LimitValue[2] = LimitEdit.OrientValue;
 
                 }
                 if (CurrentRadioStatus == 3)
@@ -231,7 +231,7 @@ namespace 光照上位机
                 if (CurrentRadioStatus == 2)
                 {
 
-                    this.LimitValue[4] = LimitEdit.OrientValue;
+                    this.LimitValue[5] = LimitEdit.OrientValue;
                 }
                 if (CurrentRadioStatus == 3)
                 {
@@ -272,7 +272,7 @@ namespace 光照上位机
                 if (CurrentRadioStatus == 2)
                 {
 
-                    this.LimitValue[5] = LimitEdit.OrientValue;
+                    this.LimitValue[4] = LimitEdit.OrientValue;
                 }
                 if (CurrentRadioStatus == 3)
                 {
