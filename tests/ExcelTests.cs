@@ -50,6 +50,17 @@ namespace LightTester.Tests
                 Assert.Equal(new[] { 87.7, 85, 90.2 }, app.Chart(0).Select(v => System.Math.Round(v, 2)));
                 Assert.Equal("90.2%", app.Text("lblUVB"));
                 Assert.True(before >= Children(), "the placeholder Excel process is left");
+
+                Assert.Null(App.Dialog(() => app.Enter("txt_end", "3")));
+                Assert.Equal(new[] { 87.7, 85, 90.2 }, app.Chart(0).Select(v => System.Math.Round(v, 2)));
+                app.Click("btnTest");
+                foreach (string list in new[] { "listViewData", "listViewDisplay" })
+                {
+                    ListView shown = app.Get<ListView>(list);
+                    Assert.Equal("4", shown.Items[3].Text);
+                    Assert.Equal(shown.Items[2].Bounds.Bottom, shown.Items[3].Bounds.Top);
+                }
+                Assert.True(app.Get<ListView>("listViewDisplay").Items[3].Selected);
             }
             File.Delete(path);
         }

@@ -48,7 +48,6 @@ namespace 光照上位机
                      listViewData.Items.Add(li);
                      listViewData.EndUpdate();
 
-                     listViewData.BeginUpdate();
 
                      ListViewItem li1 = new ListViewItem();
                      li1.Text = firstSheet.Cells[i + 8, 1].Text.ToString();li1.SubItems.Add(firstSheet.Cells[i + 8, 2].Text.ToString());
@@ -107,6 +106,7 @@ namespace 光照上位机
             {
                 radioButton4_Click(null, null);
             }
+            Index = listViewData.Items.Count;
         }
 
 
