@@ -61,6 +61,7 @@ namespace LightTester.Tests
                 Assert.Equal(new[] { 45.2, 30 }, app.Chart(0));
                 Assert.Equal(new double[] { 0, 20 }, app.Chart(2));
                 Assert.Equal(new[] { "45.2%", "37.6%", "30.0%" }, new[] { app.Text("lblUVB"), app.Text("lblUVA"), app.Text("lblUVS") });
+                Assert.Equal("20.0%", app.Text("lblIRA"));
                 app.Reading(meter, "35 50 20");
                 app.Second();
                 Assert.Equal("35%", app.Text("lblUVV"));
@@ -242,7 +243,10 @@ namespace LightTester.Tests
             {
                 app.Record(meter, Reading3);
                 ListView shown = app.Get<ListView>("listViewDisplay");
+                app.Click("button3");
+                shown.Items[1].Selected = false;
                 shown.Items[0].Selected = true;
+                shown.Items[2].Selected = true;
                 app.Click("button2");
                 Assert.Single(shown.Items);
                 Assert.Equal(new[] { "40%", "50%", "60%" }, app.Row("listViewData", 0));
@@ -253,6 +257,16 @@ namespace LightTester.Tests
                 Assert.Empty(app.Get<ListView>("listViewData").Items);
                 Assert.Equal("0%", app.Text("lblUVB"));
                 Assert.Equal("0%", app.Text("lblIRS"));
+
+                // In OD mode the records carry " OD".
+                app.Click("radioButton3");
+                meter.Read("10 50 20");
+                Assert.True(app.Tick(() => app.Get<string[]>("SingleData")[0] == "1.00"));
+                app.Click("btnTest");
+                app.Click("btnTest");
+                Assert.Equal("1.0", app.Text("lblUVA"));
+                app.Click("button2");
+                Assert.Equal(new double[] { 1 }, app.Chart(0));
             }
         }
 

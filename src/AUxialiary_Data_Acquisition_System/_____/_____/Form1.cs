@@ -67,10 +67,7 @@ namespace 光照上位机
             listViewDisplay.BeginUpdate();
             for(int i=0;i<listViewDisplay.Items.Count;i++)
             {
-                if ( listViewDisplay.Items[i].Selected)
-                {
-                    listViewData.Items[i].Selected = true;
-                }
+                listViewData.Items[i].Selected = listViewDisplay.Items[i].Selected;
             }
             for (int i = (listViewDisplay.SelectedItems.Count); i!=0;i-- )
             {
@@ -131,16 +128,18 @@ namespace 光照上位机
                     MaxL = 0;
                     MinL = 100.0f;
                     SumL = 0;//清零
+                    int Num = 0;
                     for (int i = 0; i < listview.Items.Count; i++)
                     {      
                         temp = listview.Items[i].SubItems[j].Text;
                         temp = temp.Replace("%", "");
-                        temp = temp.Replace("0D", "");
+                        temp = temp.Replace("OD", "");
                         temp = temp.Replace(" ", "");
                         if (temp != "")
                         {
                             Temp = Convert.ToSingle(temp);
                             SumL += Temp;
+                            Num++;
                             if (Temp < MinL)
                             {
                                 MinL = Temp;
@@ -152,7 +151,7 @@ namespace 光照上位机
                         }
                         
                     }
-                    AvegL = Convert.ToInt32(SumL * 10 / listview.Items.Count);
+                    AvegL = Convert.ToInt32(SumL * 10 / Math.Max(Num, 1));
                     AvegL = Convert.ToSingle(AvegL / 10);
                     string UintName = "%";
                     if (CurrentRadioStatus == 2)
@@ -200,9 +199,9 @@ namespace 光照上位机
                 str1 = listview.Items[i].SubItems[1].Text.Replace("%", "");
                 str2 = listview.Items[i].SubItems[2].Text.Replace("%", "");
                 str3 = listview.Items[i].SubItems[3].Text.Replace("%", "");
-                str1 = str1.Replace("0D", "");
-                str2 = str2.Replace("0D", "");
-                str3 = str3.Replace("0D", "");
+                str1 = str1.Replace("OD", "");
+                str2 = str2.Replace("OD", "");
+                str3 = str3.Replace("OD", "");
                 str1 = str1.Replace(" ", "");
                 str2 = str2.Replace(" ", "");
                 str3 = str3.Replace(" ", "");
