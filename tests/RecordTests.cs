@@ -110,12 +110,13 @@ namespace LightTester.Tests
         public void TheDisplayModesConvertRecordsLimitsAndStatistics()
         {
             using (Meter meter = new Meter("-"))
-            using (App app = Start("ConfigStartLimit0", "90", "ConfigStartLimit1", "20"))
+            using (App app = Start("ConfigStartLimit0", "90", "ConfigStartLimit1", "20", "ConfigStartLimit3", "80"))
             {
                 app.Record(meter, "45.2 70 -", "30 100 20");
                 Label band = app.Get<Label>("UVLIMIT");
 
                 app.Click("radioButton2");
+                Assert.Equal(Color.Red, app.Get<ListView>("listViewDisplay").Items[0].SubItems[2].ForeColor);
                 Assert.Equal(new[] { "54.80%", "30.00%", "" }, app.Row("listViewDisplay", 0));
                 Assert.Equal(new[] { "70.00%", "0.00%", "80.00%" }, app.Row("listViewDisplay", 1));
                 Assert.Equal(new[] { "80%", "10%" }, new[] { app.Text("lblUVH"), app.Text("lblUVL") });

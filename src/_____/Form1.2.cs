@@ -520,13 +520,14 @@ namespace 光照上位机
                 listViewDisplay.Items.Add(aa);
                 for (int k = 0; k < 3; k++)
                 {
-                    if (((System.Convert.ToSingle(OriginalData[k]) < LimitValue[k * 2 + 1])
-                        || (System.Convert.ToSingle(OriginalData[k]) > LimitValue[k * 2]))
-                        && (System.Convert.ToSingle(OriginalData[k]) < 99.5))
+                    string Raw = SourceData.Items[i].SubItems[k + 1].Text.Replace("%", "").Replace(" ", "");
+                    if ((Raw != "") && ((System.Convert.ToSingle(Raw) < LimitValue[k * 2 + 1])
+                        || (System.Convert.ToSingle(Raw) > LimitValue[k * 2]))
+                        && (System.Convert.ToSingle(Raw) < 99.5))
                     {
                         try
                         {
-                            listViewDisplay.Items[Index].SubItems[(k + 1)].ForeColor = System.Drawing.Color.Red;
+                            listViewDisplay.Items[i].SubItems[(k + 1)].ForeColor = System.Drawing.Color.Red;
                         }
                         catch { }
                         
