@@ -35,7 +35,9 @@ namespace LightTester.Tests
         public void OpeningAWorkbookFillsBothListsInTheChosenMode()
         {
             string path = Workbook(new[] { "1", "12.3%", "45.6%", "78.9%" }, new[] { "2", "15%", "50.2%", "80%" }, new[] { "3", "9.8%", " ", "85.1%" });
-            using (App app = new App())
+            File.Delete(App.ConfigPath);
+            IniOperation.OpenIni.WriteIni("Setting", "ConfigStartLimit1", "10", App.ConfigPath);
+            using (App app = new App(freshConfig: false))
             {
                 app.Click("radioButton2");
                 int before = Children();
@@ -43,6 +45,8 @@ namespace LightTester.Tests
                     .Invoke(app.Form, new object[] { path });
                 Assert.Equal(3, app.Get<ListView>("listViewData").Items.Count);
                 Assert.Equal(new[] { "9.8%", " ", "85.1%" }, app.Row("listViewData", 2));
+                Assert.Equal(System.Drawing.Color.Red, app.Get<ListView>("listViewData").Items[2].SubItems[1].ForeColor);
+                Assert.NotEqual(System.Drawing.Color.Red, app.Get<ListView>("listViewData").Items[0].SubItems[1].ForeColor);
                 Assert.Equal("3", app.Get<ListView>("listViewDisplay").Items[2].Text);
                 Assert.Equal("10:00 00.000", app.Get<ListView>("listViewDisplay").Items[2].SubItems[4].Text);
                 Assert.Equal(new[] { "87.70%", "54.40%", "21.10%" }, app.Row("listViewDisplay", 0));

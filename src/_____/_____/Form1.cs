@@ -53,16 +53,17 @@ namespace 光照上位机
                      li1.Text = firstSheet.Cells[i + 8, 1].Text.ToString();li1.SubItems.Add(firstSheet.Cells[i + 8, 2].Text.ToString());
                      li1.SubItems.Add(firstSheet.Cells[i + 8, 3].Text.ToString());li1.SubItems.Add(firstSheet.Cells[i + 8, 4].Text.ToString());
                      li1.SubItems.Add(firstSheet.Cells[i + 8, 18].Text.ToString()); li1.UseItemStyleForSubItems = false;
-                     listViewData.Items.Add(li);
+                     listViewDisplay.Items.Add(li1);
 
                       for (int j = 0; j < 3; j++)
                      {
-                         if (SingleData[j] != ("  "))
+                         string Cell = li.SubItems[j + 1].Text.Replace("%", "").Replace(" ", "");
+                         if (Cell != "")
                          {
-                           if (System.Convert.ToSingle(SingleData[j])< Convert.ToSingle(60)
-                               || (System.Convert.ToSingle(SingleData[j]) > Convert.ToSingle(80)))  //判断数据是否正确，进行颜色标注
+                           if (System.Convert.ToSingle(Cell) < LimitValue[j * 2 + 1]
+                               || (System.Convert.ToSingle(Cell) > LimitValue[j * 2]))  //判断数据是否正确，进行颜色标注
                             {
-                                 listViewData.Items[i].SubItems[j + 1].ForeColor = Color.Red; 
+                                 li.SubItems[j + 1].ForeColor = Color.Red; 
                              }                   
                          }
                      }
