@@ -74,6 +74,8 @@ namespace 光照上位机
                 float[,] TMaxValue = new float[4, 3];
                 //最小值
                 float[,] Min = new float[4, 3] { { 100, 100, 100 }, { 100, 100, 100 }, { 100, 100, 100 }, { 100, 100, 100 } };
+                //每项读出的数据个数
+                int[] Num = new int[3];
                 for (; ; )
                 {
                     if (listview.Items.Count == i)
@@ -114,6 +116,7 @@ namespace 光照上位机
                         try
                         {
                             value[TMax] = Convert.ToSingle(strLight);
+                            Num[TMax]++;
                             //所有值相加
                             Avg[0, TMax] = Avg[0, TMax] + value[TMax];
                             //最大值
@@ -243,7 +246,7 @@ namespace 光照上位机
                 {
                     for (int k = 1; k < 4; k++)
                     {
-                        Avg[j - 1, k - 1] = Avg[j - 1, k - 1] / i;
+                        Avg[j - 1, k - 1] = Avg[j - 1, k - 1] / Math.Max(Num[k - 1], 1);
                         if (j != 4)  //透光率和遮光率有%，光密度没有%
                         {
                             worksheet.Cells[3, (j - 1) * 4 + k + 1] = TMaxValue[j - 1, k - 1].ToString("00.0") + "%";
