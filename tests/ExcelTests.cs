@@ -35,9 +35,7 @@ namespace LightTester.Tests
         public void OpeningAWorkbookFillsBothListsInTheChosenMode()
         {
             string path = Workbook(new[] { "1", "12.3%", "45.6%", "78.9%" }, new[] { "2", "15%", "50.2%", "80%" }, new[] { "3", "9.8%", " ", "85.1%" });
-            File.Delete(App.ConfigPath);
-            IniOperation.OpenIni.WriteIni("Setting", "ConfigStartLimit1", "10", App.ConfigPath);
-            using (App app = new App(freshConfig: false))
+            using (App app = RecordTests.Start("ConfigStartLimit1", "10"))
             {
                 app.Click("radioButton2");
                 int before = Children();

@@ -12,7 +12,7 @@ namespace LightTester.Tests
     {
         static string[] Reading3 = { "10 20 30", "40 50 60", "70 80 90" };
 
-        static App Start(params string[] settings)
+        internal static App Start(params string[] settings)
         {
             File.Delete(App.ConfigPath);
             for (int i = 0; i < settings.Length; i += 2)
