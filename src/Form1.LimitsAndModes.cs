@@ -33,29 +33,29 @@ namespace 光照上位机
 
         private void lblUVH_Click(object sender, EventArgs e)
         {
-            LimitEdit a = new LimitEdit();
+            LimitEdit dialog = new LimitEdit();
             labelText = "UVUL";
             TextText = this.lblUVH.Text.Replace("%", "");
-            if (a.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 this.lblUVH.Text = LimitEdit.EditValue;
                 if (CurrentRadioStatus == 0)
                 {
                     this.LimitValue[0] = LimitEdit.OrientValue;
-                    this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.LimitValue[1]) * 3) + 530, 146);
+                    this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(this.LimitValue[1] * 3) + 530, 146);
 
-                    int int16 = Convert.ToInt16(Convert.ToSingle(this.LimitValue[0]) * 3) - Convert.ToInt16(Convert.ToSingle(this.LimitValue[1]) * 3);
+                    int width = Convert.ToInt16(this.LimitValue[0] * 3) - Convert.ToInt16(this.LimitValue[1] * 3);
 
-                    this.UVLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.UVLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 if (CurrentRadioStatus == 1)
                 {
                     this.LimitValue[1] = LimitEdit.OrientValue;
-                    this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(100 - this.LimitValue[0]) * 3) + 530, 146);
+                    this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - this.LimitValue[0]) * 3) + 530, 146);
 
-                    int int16 = Convert.ToInt16(Convert.ToSingle(100-this.LimitValue[1]) * 3) - Convert.ToInt16(Convert.ToSingle(100 - this.LimitValue[0]) * 3);
+                    int width = Convert.ToInt16((100 - this.LimitValue[1]) * 3) - Convert.ToInt16((100 - this.LimitValue[0]) * 3);
 
-                    this.UVLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.UVLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 if (CurrentRadioStatus == 2)
                 {
@@ -64,11 +64,11 @@ namespace 光照上位机
                 if (CurrentRadioStatus == 3)
                 {
                     this.LimitValue[1] = LimitEdit.OrientValue;
-                    this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(100-this.LimitValue[0]) * 3) + 530, 146);
+                    this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - this.LimitValue[0]) * 3) + 530, 146);
 
-                    int int16 = Convert.ToInt16(Convert.ToSingle(100-this.LimitValue[1]) * 3) - Convert.ToInt16(Convert.ToSingle(100- this.LimitValue[0]) * 3);
+                    int width = Convert.ToInt16((100 - this.LimitValue[1]) * 3) - Convert.ToInt16((100 - this.LimitValue[0]) * 3);
 
-                    this.UVLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.UVLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 WriteConfig();
             }
@@ -76,10 +76,10 @@ namespace 光照上位机
 
         private void lblUVL_Click(object sender, EventArgs e)
         {
-            LimitEdit a = new LimitEdit();
+            LimitEdit dialog = new LimitEdit();
             labelText = "UVLL";
             TextText = this.lblUVL.Text.Replace("%", "");
-            if (a.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 this.lblUVL.Text = LimitEdit.EditValue;
 
@@ -87,21 +87,21 @@ namespace 光照上位机
                 {
                     this.LimitValue[1] = LimitEdit.OrientValue;
 
-                    this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.LimitValue[1]) * 3) + 530, 146);
+                    this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(this.LimitValue[1] * 3) + 530, 146);
 
-                    int int16 = Convert.ToInt16(Convert.ToSingle(this.LimitValue[0]) * 3) - Convert.ToInt16(Convert.ToSingle(this.LimitValue[1]) * 3);
+                    int width = Convert.ToInt16(this.LimitValue[0] * 3) - Convert.ToInt16(this.LimitValue[1] * 3);
 
-                    this.UVLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.UVLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 if (CurrentRadioStatus == 1)
                 {
                     this.LimitValue[0] = LimitEdit.OrientValue;
 
-                    this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(100- this.LimitValue[0]) * 3) + 530, 146);
+                    this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - this.LimitValue[0]) * 3) + 530, 146);
 
-                    int int16 = Convert.ToInt16(Convert.ToSingle(100- this.LimitValue[1]) * 3) - Convert.ToInt16(Convert.ToSingle(100- this.LimitValue[0]) * 3);
+                    int width = Convert.ToInt16((100 - this.LimitValue[1]) * 3) - Convert.ToInt16((100 - this.LimitValue[0]) * 3);
 
-                    this.UVLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.UVLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 if (CurrentRadioStatus == 2)
                 {
@@ -110,11 +110,11 @@ namespace 光照上位机
                 if (CurrentRadioStatus == 3)
                 {
                     this.LimitValue[0] = LimitEdit.OrientValue;
-                    this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(100 - this.LimitValue[0]) * 3) + 530, 146);
+                    this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - this.LimitValue[0]) * 3) + 530, 146);
 
-                    int int16 = Convert.ToInt16(Convert.ToSingle(100 - this.LimitValue[1]) * 3) - Convert.ToInt16(Convert.ToSingle(100 - this.LimitValue[0]) * 3);
+                    int width = Convert.ToInt16((100 - this.LimitValue[1]) * 3) - Convert.ToInt16((100 - this.LimitValue[0]) * 3);
 
-                    this.UVLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.UVLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 WriteConfig();
             }
@@ -122,27 +122,27 @@ namespace 光照上位机
 
         private void lblVLH_Click(object sender, EventArgs e)
         {
-            LimitEdit a = new LimitEdit();
+            LimitEdit dialog = new LimitEdit();
             labelText = "VLUL";
             TextText = this.lblVLH.Text.Replace("%", "");
-            if (a.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 this.lblVLH.Text = LimitEdit.EditValue;
                 if (CurrentRadioStatus == 0)
                 {
 
                     this.LimitValue[2] = LimitEdit.OrientValue;
-                    this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.LimitValue[3]) * 3) + 530, 265);
-                    int int16 = Convert.ToInt16(Convert.ToSingle(this.LimitValue[2]) * 3) - Convert.ToInt16(Convert.ToSingle(this.LimitValue[3]) * 3);
-                    this.VLLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(this.LimitValue[3] * 3) + 530, 265);
+                    int width = Convert.ToInt16(this.LimitValue[2] * 3) - Convert.ToInt16(this.LimitValue[3] * 3);
+                    this.VLLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 if (CurrentRadioStatus == 1)
                 {
                     this.LimitValue[3] = LimitEdit.OrientValue;
 
-                    this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(100 - this.LimitValue[2]) * 3) + 530, 265);
-                    int int16 = Convert.ToInt16(Convert.ToSingle(100 - this.LimitValue[3]) * 3) - Convert.ToInt16(Convert.ToSingle(100 - this.LimitValue[2]) * 3);
-                    this.VLLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - this.LimitValue[2]) * 3) + 530, 265);
+                    int width = Convert.ToInt16((100 - this.LimitValue[3]) * 3) - Convert.ToInt16((100 - this.LimitValue[2]) * 3);
+                    this.VLLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 if (CurrentRadioStatus == 2)
                 {
@@ -152,9 +152,9 @@ namespace 光照上位机
                 if (CurrentRadioStatus == 3)
                 {
                     this.LimitValue[2] = LimitEdit.OrientValue;
-                    this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.LimitValue[3]) * 3) + 530, 265);
-                    int int16 = Convert.ToInt16(Convert.ToSingle(this.LimitValue[2]) * 3) - Convert.ToInt16(Convert.ToSingle(this.LimitValue[3]) * 3);
-                    this.VLLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(this.LimitValue[3] * 3) + 530, 265);
+                    int width = Convert.ToInt16(this.LimitValue[2] * 3) - Convert.ToInt16(this.LimitValue[3] * 3);
+                    this.VLLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 WriteConfig();
             }
@@ -162,27 +162,27 @@ namespace 光照上位机
 
         private void lblVLL_Click(object sender, EventArgs e)
         {
-            LimitEdit a = new LimitEdit();
+            LimitEdit dialog = new LimitEdit();
             labelText = "VLLL";
             TextText = this.lblVLL.Text.Replace("%", "");
-            if (a.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 this.lblVLL.Text = LimitEdit.EditValue;
                 if (CurrentRadioStatus == 0)
                 {
 
                     this.LimitValue[3] = LimitEdit.OrientValue;
-                    this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.LimitValue[3]) * 3) + 530, 265);
-                    int int16 = Convert.ToInt16(Convert.ToSingle(this.LimitValue[2]) * 3) - Convert.ToInt16(Convert.ToSingle(this.LimitValue[3]) * 3);
-                    this.VLLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(this.LimitValue[3] * 3) + 530, 265);
+                    int width = Convert.ToInt16(this.LimitValue[2] * 3) - Convert.ToInt16(this.LimitValue[3] * 3);
+                    this.VLLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 if (CurrentRadioStatus == 1)
                 {
 
                     this.LimitValue[2] = LimitEdit.OrientValue;
-                    this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(100 - this.LimitValue[2]) * 3) + 530, 265);
-                    int int16 = Convert.ToInt16(Convert.ToSingle(100 - this.LimitValue[3]) * 3) - Convert.ToInt16(Convert.ToSingle(100 - this.LimitValue[2]) * 3);
-                    this.VLLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - this.LimitValue[2]) * 3) + 530, 265);
+                    int width = Convert.ToInt16((100 - this.LimitValue[3]) * 3) - Convert.ToInt16((100 - this.LimitValue[2]) * 3);
+                    this.VLLIMIT.Size = new System.Drawing.Size(width, 31);
 
                 }
                 if (CurrentRadioStatus == 2)
@@ -195,9 +195,9 @@ namespace 光照上位机
                 {
 
                     this.LimitValue[3] = LimitEdit.OrientValue;
-                    this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.LimitValue[3]) * 3) + 530, 265);
-                    int int16 = Convert.ToInt16(Convert.ToSingle(this.LimitValue[2]) * 3) - Convert.ToInt16(Convert.ToSingle(this.LimitValue[3]) * 3);
-                    this.VLLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(this.LimitValue[3] * 3) + 530, 265);
+                    int width = Convert.ToInt16(this.LimitValue[2] * 3) - Convert.ToInt16(this.LimitValue[3] * 3);
+                    this.VLLIMIT.Size = new System.Drawing.Size(width, 31);
 
                 }
                 WriteConfig();
@@ -206,27 +206,27 @@ namespace 光照上位机
 
         private void lblIRH_Click(object sender, EventArgs e)
         {
-            LimitEdit a = new LimitEdit();
+            LimitEdit dialog = new LimitEdit();
             labelText = "IRUL";
             TextText = this.lblIRH.Text.Replace("%", "");
-            if (a.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 this.lblIRH.Text = LimitEdit.EditValue;
                 if (CurrentRadioStatus == 0)
                 {
 
                     this.LimitValue[4] = LimitEdit.OrientValue;
-                    this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.LimitValue[5]) * 3) + 530, 384);
-                    int int16 = Convert.ToInt16(Convert.ToSingle(this.LimitValue[4]) * 3) - Convert.ToInt16(Convert.ToSingle(this.LimitValue[5]) * 3);
-                    this.IRLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(this.LimitValue[5] * 3) + 530, 384);
+                    int width = Convert.ToInt16(this.LimitValue[4] * 3) - Convert.ToInt16(this.LimitValue[5] * 3);
+                    this.IRLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 if (CurrentRadioStatus == 1)
                 {
 
                     this.LimitValue[5] = LimitEdit.OrientValue;
-                    this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - Convert.ToSingle(this.LimitValue[4])) * 3) + 530, 384);
-                    int int16 = Convert.ToInt16(Convert.ToSingle(100 - Convert.ToSingle(this.LimitValue[5])) * 3) - Convert.ToInt16(Convert.ToSingle(100 - Convert.ToSingle(this.LimitValue[4])) * 3);
-                    this.IRLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - this.LimitValue[4]) * 3) + 530, 384);
+                    int width = Convert.ToInt16((100 - this.LimitValue[5]) * 3) - Convert.ToInt16((100 - this.LimitValue[4]) * 3);
+                    this.IRLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 if (CurrentRadioStatus == 2)
                 {
@@ -237,9 +237,9 @@ namespace 光照上位机
                 {
 
                     this.LimitValue[5] = LimitEdit.OrientValue;
-                    this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - Convert.ToSingle(this.LimitValue[4])) * 3) + 530, 384);
-                    int int16 = Convert.ToInt16(Convert.ToSingle(100 - Convert.ToSingle(this.LimitValue[5])) * 3) - Convert.ToInt16(Convert.ToSingle(100 - Convert.ToSingle(this.LimitValue[4])) * 3);
-                    this.IRLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - this.LimitValue[4]) * 3) + 530, 384);
+                    int width = Convert.ToInt16((100 - this.LimitValue[5]) * 3) - Convert.ToInt16((100 - this.LimitValue[4]) * 3);
+                    this.IRLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 WriteConfig();
             }
@@ -247,27 +247,27 @@ namespace 光照上位机
 
         private void lblIRL_Click(object sender, EventArgs e)
         {
-            LimitEdit a = new LimitEdit();
+            LimitEdit dialog = new LimitEdit();
             labelText = "IRLL";
             TextText = this.lblIRL.Text.Replace("%", "");
-            if (a.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 this.lblIRL.Text = LimitEdit.EditValue;
                 if (CurrentRadioStatus == 0)
                 {
 
                     this.LimitValue[5] = LimitEdit.OrientValue;
-                    this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.LimitValue[5]) * 3) + 530, 384);
-                    int int16 = Convert.ToInt16(Convert.ToSingle(this.LimitValue[4]) * 3) - Convert.ToInt16(Convert.ToSingle(this.LimitValue[5]) * 3);
-                    this.IRLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(this.LimitValue[5] * 3) + 530, 384);
+                    int width = Convert.ToInt16(this.LimitValue[4] * 3) - Convert.ToInt16(this.LimitValue[5] * 3);
+                    this.IRLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 if (CurrentRadioStatus == 1)
                 {
 
                     this.LimitValue[4] = LimitEdit.OrientValue;
-                    this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - Convert.ToSingle(this.LimitValue[4])) * 3) + 530, 384);
-                    int int16 = Convert.ToInt16(Convert.ToSingle(100 - Convert.ToSingle(this.LimitValue[5])) * 3) - Convert.ToInt16(Convert.ToSingle(100 - Convert.ToSingle(this.LimitValue[4])) * 3);
-                    this.IRLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - this.LimitValue[4]) * 3) + 530, 384);
+                    int width = Convert.ToInt16((100 - this.LimitValue[5]) * 3) - Convert.ToInt16((100 - this.LimitValue[4]) * 3);
+                    this.IRLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 if (CurrentRadioStatus == 2)
                 {
@@ -278,9 +278,9 @@ namespace 光照上位机
                 {
 
                     this.LimitValue[4] = LimitEdit.OrientValue;
-                    this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - Convert.ToSingle(this.LimitValue[4])) * 3) + 530, 384);
-                    int int16 = Convert.ToInt16(Convert.ToSingle(100 - Convert.ToSingle(this.LimitValue[5])) * 3) - Convert.ToInt16(Convert.ToSingle(100 - Convert.ToSingle(this.LimitValue[4])) * 3);
-                    this.IRLIMIT.Size = new System.Drawing.Size(int16, 31);
+                    this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16((100 - this.LimitValue[4]) * 3) + 530, 384);
+                    int width = Convert.ToInt16((100 - this.LimitValue[5]) * 3) - Convert.ToInt16((100 - this.LimitValue[4]) * 3);
+                    this.IRLIMIT.Size = new System.Drawing.Size(width, 31);
                 }
                 WriteConfig();
             }
@@ -332,36 +332,36 @@ namespace 光照上位机
                     this.chart1.Series[0].Points.Clear();
                     this.chart1.Series[1].Points.Clear();
                     this.chart1.Series[2].Points.Clear();
-                    for (int int16 = Convert.ToInt16(this.txt_start.Text) - 1; int16 < Convert.ToInt16(this.txt_end.Text); int16++)
+                    for (int i = Convert.ToInt16(this.txt_start.Text) - 1; i < Convert.ToInt16(this.txt_end.Text); i++)
                     {
-                        double Doubletemp0 = 0;
-                        string Stringtemp = "";
-                        Stringtemp = this.listViewDisplay.Items[int16].SubItems[1].Text.Replace("%", "");
-                        Stringtemp = Stringtemp.Replace(" OD", "");
-                        Stringtemp = Stringtemp.Replace(" ", "");
-                        if (Stringtemp == "")
-                            Doubletemp0 = 0;
+                        double value = 0;
+                        string text = "";
+                        text = this.listViewDisplay.Items[i].SubItems[1].Text.Replace("%", "");
+                        text = text.Replace(" OD", "");
+                        text = text.Replace(" ", "");
+                        if (text == "")
+                            value = 0;
                         else
-                            Doubletemp0 = Convert.ToDouble(Stringtemp);
-                        this.chart1.Series[0].Points.AddY(Doubletemp0);
+                            value = Convert.ToDouble(text);
+                        this.chart1.Series[0].Points.AddY(value);
 
-                        Stringtemp = this.listViewDisplay.Items[int16].SubItems[2].Text.Replace("%", "");
-                        Stringtemp = Stringtemp.Replace(" OD", "");
-                        Stringtemp = Stringtemp.Replace(" ", "");
-                        if (Stringtemp == "")
-                            Doubletemp0 = 0;
+                        text = this.listViewDisplay.Items[i].SubItems[2].Text.Replace("%", "");
+                        text = text.Replace(" OD", "");
+                        text = text.Replace(" ", "");
+                        if (text == "")
+                            value = 0;
                         else
-                            Doubletemp0 = Convert.ToDouble(Stringtemp);
-                        this.chart1.Series[1].Points.AddY(Doubletemp0);
+                            value = Convert.ToDouble(text);
+                        this.chart1.Series[1].Points.AddY(value);
 
-                        Stringtemp = this.listViewDisplay.Items[int16].SubItems[3].Text.Replace("%", "");
-                        Stringtemp = Stringtemp.Replace(" OD", "");
-                        Stringtemp = Stringtemp.Replace(" ", "");
-                        if (Stringtemp == "")
-                            Doubletemp0 = 0;
+                        text = this.listViewDisplay.Items[i].SubItems[3].Text.Replace("%", "");
+                        text = text.Replace(" OD", "");
+                        text = text.Replace(" ", "");
+                        if (text == "")
+                            value = 0;
                         else
-                            Doubletemp0 = Convert.ToDouble(Stringtemp);
-                        this.chart1.Series[2].Points.AddY(Doubletemp0);
+                            value = Convert.ToDouble(text);
+                        this.chart1.Series[2].Points.AddY(value);
 
                     }
                 }
@@ -397,39 +397,39 @@ namespace 光照上位机
                     this.chart1.Series[0].Points.Clear();
                     this.chart1.Series[1].Points.Clear();
                     this.chart1.Series[2].Points.Clear();
-                    for (int int16 = Convert.ToInt16(this.txt_start.Text) - 1; int16 < Convert.ToInt16(this.txt_end.Text); int16++)
+                    for (int i = Convert.ToInt16(this.txt_start.Text) - 1; i < Convert.ToInt16(this.txt_end.Text); i++)
                     {
-                        double Doubletemp0 = 0;
-                        string Stringtemp = "";
-                        Stringtemp = this.listViewDisplay.Items[int16].SubItems[1].Text.Replace("%", "");
-                        Stringtemp = Stringtemp.Replace(" OD", "");
-                        Stringtemp = Stringtemp.Replace("OD", "");
-                        Stringtemp = Stringtemp.Replace(" ", "");
-                        if (Stringtemp == "")
-                            Doubletemp0 = 0;
+                        double value = 0;
+                        string text = "";
+                        text = this.listViewDisplay.Items[i].SubItems[1].Text.Replace("%", "");
+                        text = text.Replace(" OD", "");
+                        text = text.Replace("OD", "");
+                        text = text.Replace(" ", "");
+                        if (text == "")
+                            value = 0;
                         else
-                            Doubletemp0 = Convert.ToDouble(Stringtemp);
-                        this.chart1.Series[0].Points.AddY(Doubletemp0);
+                            value = Convert.ToDouble(text);
+                        this.chart1.Series[0].Points.AddY(value);
 
-                        Stringtemp = this.listViewDisplay.Items[int16].SubItems[2].Text.Replace("%", "");
-                        Stringtemp = Stringtemp.Replace(" OD", "");
-                        Stringtemp = Stringtemp.Replace("OD", "");
-                        Stringtemp = Stringtemp.Replace(" ", "");
-                        if (Stringtemp == "")
-                            Doubletemp0 = 0;
+                        text = this.listViewDisplay.Items[i].SubItems[2].Text.Replace("%", "");
+                        text = text.Replace(" OD", "");
+                        text = text.Replace("OD", "");
+                        text = text.Replace(" ", "");
+                        if (text == "")
+                            value = 0;
                         else
-                            Doubletemp0 = Convert.ToDouble(Stringtemp);
-                        this.chart1.Series[1].Points.AddY(Doubletemp0);
+                            value = Convert.ToDouble(text);
+                        this.chart1.Series[1].Points.AddY(value);
 
-                        Stringtemp = this.listViewDisplay.Items[int16].SubItems[3].Text.Replace("%", "");
-                        Stringtemp = Stringtemp.Replace(" OD", "");
-                        Stringtemp = Stringtemp.Replace("OD", "");
-                        Stringtemp = Stringtemp.Replace(" ", "");
-                        if (Stringtemp == "")
-                            Doubletemp0 = 0;
+                        text = this.listViewDisplay.Items[i].SubItems[3].Text.Replace("%", "");
+                        text = text.Replace(" OD", "");
+                        text = text.Replace("OD", "");
+                        text = text.Replace(" ", "");
+                        if (text == "")
+                            value = 0;
                         else
-                            Doubletemp0 = Convert.ToDouble(Stringtemp);
-                        this.chart1.Series[2].Points.AddY(Doubletemp0);
+                            value = Convert.ToDouble(text);
+                        this.chart1.Series[2].Points.AddY(value);
 
                     }
                 }
@@ -521,21 +521,21 @@ namespace 光照上位机
             this.lblIRL.Text = Convert.ToString(this.LimitValue[5]) + "%";
             this.panel2.Visible = false;
 
-            this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.LimitValue[1]) * 3) + 530, 146);
+            this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(this.LimitValue[1] * 3) + 530, 146);
 
-            int int16 = Convert.ToInt16(Convert.ToSingle(this.LimitValue[0]) * 3) - Convert.ToInt16(Convert.ToSingle(this.LimitValue[1]) * 3);
+            int width = Convert.ToInt16(this.LimitValue[0] * 3) - Convert.ToInt16(this.LimitValue[1] * 3);
 
-            this.UVLIMIT.Size = new System.Drawing.Size(int16, 31);
+            this.UVLIMIT.Size = new System.Drawing.Size(width, 31);
 
 
 
-            this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.LimitValue[3]) * 3) + 530, 265);
-            int16 = Convert.ToInt16(Convert.ToSingle(this.LimitValue[2]) * 3) - Convert.ToInt16(Convert.ToSingle(this.LimitValue[3]) * 3);
-            this.VLLIMIT.Size = new System.Drawing.Size(int16, 31);
+            this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(this.LimitValue[3] * 3) + 530, 265);
+            width = Convert.ToInt16(this.LimitValue[2] * 3) - Convert.ToInt16(this.LimitValue[3] * 3);
+            this.VLLIMIT.Size = new System.Drawing.Size(width, 31);
 
-            this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.LimitValue[5]) * 3) + 530, 384);
-            int16 = Convert.ToInt16(Convert.ToSingle(this.LimitValue[4]) * 3) - Convert.ToInt16(Convert.ToSingle(this.LimitValue[5]) * 3);
-            this.IRLIMIT.Size = new System.Drawing.Size(int16, 31);
+            this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(this.LimitValue[5] * 3) + 530, 384);
+            width = Convert.ToInt16(this.LimitValue[4] * 3) - Convert.ToInt16(this.LimitValue[5] * 3);
+            this.IRLIMIT.Size = new System.Drawing.Size(width, 31);
 
             this.WriteConfig();
 
@@ -549,8 +549,8 @@ namespace 光照上位机
 
 
 
-            this.ListChangeData((ListView)this.listViewData, CurrentRadioStatus);
-            FindMaxMinAverageValue((ListView)this.listViewDisplay);
+            this.ListChangeData(this.listViewData, CurrentRadioStatus);
+            FindMaxMinAverageValue(this.listViewDisplay);
         }
 
         private void radioButton2_Click(object sender, EventArgs e)
@@ -564,36 +564,29 @@ namespace 光照上位机
             this.radioButton4.Enabled = false;
             Thread.Sleep(1000);
             CurrentRadioStatus = 1;
-            Decimal Decimaltemp0 = new Decimal();
-            Decimaltemp0 = new decimal(100) - Convert.ToDecimal(this.LimitValue[1]);
-            this.lblUVH.Text = Convert.ToString(Decimaltemp0) + "%";
-            Decimaltemp0 = new decimal(100) - Convert.ToDecimal(this.LimitValue[0]);
-            this.lblUVL.Text = Convert.ToString(Decimaltemp0) + "%";
-            Decimaltemp0 = new decimal(100) - Convert.ToDecimal(this.LimitValue[3]);
-            this.lblVLH.Text = Convert.ToString(Decimaltemp0) + "%";
-            Decimaltemp0 = new decimal(100) - Convert.ToDecimal(this.LimitValue[2]);
-            this.lblVLL.Text = Convert.ToString(Decimaltemp0) + "%";
-            Decimaltemp0 = new decimal(100) - Convert.ToDecimal(this.LimitValue[5]);
-            this.lblIRH.Text = Convert.ToString(Decimaltemp0) + "%";
-            Decimaltemp0 = new decimal(100) - Convert.ToDecimal(this.LimitValue[4]);
-            this.lblIRL.Text = Convert.ToString(Decimaltemp0) + "%";
+            this.lblUVH.Text = Convert.ToString(100 - Convert.ToDecimal(this.LimitValue[1])) + "%";
+            this.lblUVL.Text = Convert.ToString(100 - Convert.ToDecimal(this.LimitValue[0])) + "%";
+            this.lblVLH.Text = Convert.ToString(100 - Convert.ToDecimal(this.LimitValue[3])) + "%";
+            this.lblVLL.Text = Convert.ToString(100 - Convert.ToDecimal(this.LimitValue[2])) + "%";
+            this.lblIRH.Text = Convert.ToString(100 - Convert.ToDecimal(this.LimitValue[5])) + "%";
+            this.lblIRL.Text = Convert.ToString(100 - Convert.ToDecimal(this.LimitValue[4])) + "%";
             this.panel2.Visible = false;
 
             this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.lblUVL.Text.Replace("%", "")) * 3) + 530, 146);
 
-            int int16 = Convert.ToInt16(Convert.ToSingle(this.lblUVH.Text.Replace("%", "")) * 3) - Convert.ToInt16(Convert.ToSingle(this.lblUVL.Text.Replace("%", "")) * 3);
+            int width = Convert.ToInt16(Convert.ToSingle(this.lblUVH.Text.Replace("%", "")) * 3) - Convert.ToInt16(Convert.ToSingle(this.lblUVL.Text.Replace("%", "")) * 3);
 
-            this.UVLIMIT.Size = new System.Drawing.Size(int16, 31);
+            this.UVLIMIT.Size = new System.Drawing.Size(width, 31);
 
 
 
             this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.lblVLL.Text.Replace("%", "")) * 3) + 530, 265);
-            int16 = Convert.ToInt16(Convert.ToSingle(this.lblVLH.Text.Replace("%", "")) * 3) - Convert.ToInt16(Convert.ToSingle(this.lblVLL.Text.Replace("%", "")) * 3);
-            this.VLLIMIT.Size = new System.Drawing.Size(int16, 31);
+            width = Convert.ToInt16(Convert.ToSingle(this.lblVLH.Text.Replace("%", "")) * 3) - Convert.ToInt16(Convert.ToSingle(this.lblVLL.Text.Replace("%", "")) * 3);
+            this.VLLIMIT.Size = new System.Drawing.Size(width, 31);
 
             this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.lblIRL.Text.Replace("%", "")) * 3) + 530, 384);
-            int16 = Convert.ToInt16(Convert.ToSingle(this.lblIRH.Text.Replace("%", "")) * 3) - Convert.ToInt16(Convert.ToSingle(this.lblIRL.Text.Replace("%", "")) * 3);
-            this.IRLIMIT.Size = new System.Drawing.Size(int16, 31);
+            width = Convert.ToInt16(Convert.ToSingle(this.lblIRH.Text.Replace("%", "")) * 3) - Convert.ToInt16(Convert.ToSingle(this.lblIRL.Text.Replace("%", "")) * 3);
+            this.IRLIMIT.Size = new System.Drawing.Size(width, 31);
 
             this.WriteConfig();
 
@@ -604,8 +597,8 @@ namespace 光照上位机
             this.radioButton3.Enabled = true;
             this.radioButton4.Enabled = true;
 
-            this.ListChangeData((ListView)this.listViewData, CurrentRadioStatus);
-            FindMaxMinAverageValue((ListView)this.listViewDisplay);
+            this.ListChangeData(this.listViewData, CurrentRadioStatus);
+            FindMaxMinAverageValue(this.listViewDisplay);
         }
 
         private void radioButton3_Click_1(object sender, EventArgs e)
@@ -637,8 +630,8 @@ namespace 光照上位机
             this.radioButton3.Enabled = true;
             this.radioButton4.Enabled = true;
 
-            this.ListChangeData((ListView)this.listViewData, CurrentRadioStatus);
-            FindMaxMinAverageValue((ListView)this.listViewDisplay);
+            this.ListChangeData(this.listViewData, CurrentRadioStatus);
+            FindMaxMinAverageValue(this.listViewDisplay);
         }
 
         private void radioButton4_Click(object sender, EventArgs e)
@@ -651,35 +644,30 @@ namespace 光照上位机
             this.radioButton4.Enabled = false;
             Thread.Sleep(1000);
             CurrentRadioStatus = 3;
-            Decimal Decimaltemp0 = new Decimal();
-            Decimaltemp0 = new decimal(100) - Convert.ToDecimal(this.LimitValue[1]);
-            this.lblUVH.Text = Convert.ToString(Decimaltemp0) + "%";
-            Decimaltemp0 = new decimal(100) - Convert.ToDecimal(this.LimitValue[0]);
-            this.lblUVL.Text = Convert.ToString(Decimaltemp0) + "%";
+            this.lblUVH.Text = Convert.ToString(100 - Convert.ToDecimal(this.LimitValue[1])) + "%";
+            this.lblUVL.Text = Convert.ToString(100 - Convert.ToDecimal(this.LimitValue[0])) + "%";
             this.lblVLH.Text = Convert.ToString(this.LimitValue[2]) + "%";
             this.lblVLL.Text = Convert.ToString(this.LimitValue[3]) + "%";
-            Decimaltemp0 = new decimal(100) - Convert.ToDecimal(this.LimitValue[5]);
-            this.lblIRH.Text = Convert.ToString(Decimaltemp0) + "%";
-            Decimaltemp0 = new decimal(100) - Convert.ToDecimal(this.LimitValue[4]);
-            this.lblIRL.Text = Convert.ToString(Decimaltemp0) + "%";
+            this.lblIRH.Text = Convert.ToString(100 - Convert.ToDecimal(this.LimitValue[5])) + "%";
+            this.lblIRL.Text = Convert.ToString(100 - Convert.ToDecimal(this.LimitValue[4])) + "%";
             this.panel2.Visible = false;
 
 
             this.UVLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.lblUVL.Text.Replace("%", "")) * 3) + 530, 146);
 
-            int int16 = Convert.ToInt16(Convert.ToSingle(this.lblUVH.Text.Replace("%", "")) * 3) - Convert.ToInt16(Convert.ToSingle(this.lblUVL.Text.Replace("%", "")) * 3);
+            int width = Convert.ToInt16(Convert.ToSingle(this.lblUVH.Text.Replace("%", "")) * 3) - Convert.ToInt16(Convert.ToSingle(this.lblUVL.Text.Replace("%", "")) * 3);
 
-            this.UVLIMIT.Size = new System.Drawing.Size(int16, 31);
+            this.UVLIMIT.Size = new System.Drawing.Size(width, 31);
 
 
 
             this.VLLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.lblVLL.Text.Replace("%", "")) * 3) + 530, 265);
-            int16 = Convert.ToInt16(Convert.ToSingle(this.lblVLH.Text.Replace("%", "")) * 3) - Convert.ToInt16(Convert.ToSingle(this.lblVLL.Text.Replace("%", "")) * 3);
-            this.VLLIMIT.Size = new System.Drawing.Size(int16, 31);
+            width = Convert.ToInt16(Convert.ToSingle(this.lblVLH.Text.Replace("%", "")) * 3) - Convert.ToInt16(Convert.ToSingle(this.lblVLL.Text.Replace("%", "")) * 3);
+            this.VLLIMIT.Size = new System.Drawing.Size(width, 31);
 
             this.IRLIMIT.Location = new System.Drawing.Point(Convert.ToInt16(Convert.ToSingle(this.lblIRL.Text.Replace("%", "")) * 3) + 530, 384);
-            int16 = Convert.ToInt16(Convert.ToSingle(this.lblIRH.Text.Replace("%", "")) * 3) - Convert.ToInt16(Convert.ToSingle(this.lblIRL.Text.Replace("%", "")) * 3);
-            this.IRLIMIT.Size = new System.Drawing.Size(int16, 31);
+            width = Convert.ToInt16(Convert.ToSingle(this.lblIRH.Text.Replace("%", "")) * 3) - Convert.ToInt16(Convert.ToSingle(this.lblIRL.Text.Replace("%", "")) * 3);
+            this.IRLIMIT.Size = new System.Drawing.Size(width, 31);
 
             this.WriteConfig();
 
@@ -690,8 +678,8 @@ namespace 光照上位机
             this.radioButton3.Enabled = true;
             this.radioButton4.Enabled = true;
 
-            this.ListChangeData((ListView)this.listViewData, CurrentRadioStatus);
-            FindMaxMinAverageValue((ListView)this.listViewDisplay);
+            this.ListChangeData(this.listViewData, CurrentRadioStatus);
+            FindMaxMinAverageValue(this.listViewDisplay);
         }
 
     }
