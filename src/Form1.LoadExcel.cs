@@ -83,11 +83,11 @@ namespace 光照上位机
             //关闭Excel应用
             excel.Quit();
             //通过窗口句柄找到Excel进程ID，杀掉进程
-            IntPtr t = new IntPtr(excel.Hwnd);
-            int k = 0;
-            GetWindowThreadProcessId(t, out k);
+            IntPtr hwnd = new IntPtr(excel.Hwnd);
+            int processId = 0;
+            GetWindowThreadProcessId(hwnd, out processId);
             //杀掉进程中相应进程ID
-            System.Diagnostics.Process p = System.Diagnostics.Process.GetProcessById(k);
+            System.Diagnostics.Process p = System.Diagnostics.Process.GetProcessById(processId);
             p.Kill();
            
             if (CurrentRadioStatus == 0)

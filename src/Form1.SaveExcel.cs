@@ -268,10 +268,10 @@ namespace 光照上位机
                 book.Close(false, Type.Missing, Type.Missing);
                 book = null;
                 myExcel.Quit();
-                IntPtr t = new IntPtr(myExcel.Hwnd);
-                int k2 = 0;
-                GetWindowThreadProcessId(t, out k2);
-                Process p = Process.GetProcessById(k2);
+                IntPtr hwnd = new IntPtr(myExcel.Hwnd);
+                int processId = 0;
+                GetWindowThreadProcessId(hwnd, out processId);
+                Process p = Process.GetProcessById(processId);
                 p.Kill();
 
                 if (LanguageType == 0)
