@@ -150,10 +150,10 @@ namespace 光照上位机
             this.textBox1.Text = tempvalue;
             for (int i = 0; i < 3; i++)
             {
-                tempvalue = OpenIni.ReadIni("Setting", "ConfigItem" + System.Convert.ToInt16(i), "", Ini_Path);
+                tempvalue = OpenIni.ReadIni("Setting", "ConfigItem" + i, "", Ini_Path);
                 if (tempvalue == "")
                 {
-                    OpenIni.WriteIni("Setting", "ConfigItem" + System.Convert.ToInt16(i), "1", Ini_Path);
+                    OpenIni.WriteIni("Setting", "ConfigItem" + i, "1", Ini_Path);
                     tempvalue = "1";
                 }
                 if (System.Convert.ToInt16(tempvalue) == 1)
@@ -382,7 +382,7 @@ namespace 光照上位机
                     {
                         if (TempValue[j] == "")
                         {
-                            chart1.Series[j - 1].Points.AddY(System.Convert.ToDouble(0));
+                            chart1.Series[j - 1].Points.AddY(0);
                             aa.SubItems.Add("");
                         }
                         else
@@ -403,12 +403,12 @@ namespace 光照上位机
                     {
                         if (TempValue[j] == "")
                         {
-                            chart1.Series[j - 1].Points.AddY(System.Convert.ToDouble(0));
+                            chart1.Series[j - 1].Points.AddY(0);
                             aa.SubItems.Add("");
                         }
                         else
                         {
-                            TempValue_1[j] = System.Convert.ToSingle(100) - TempValue_1[j];
+                            TempValue_1[j] = 100 - TempValue_1[j];
                             chart1.Series[j - 1].Points.AddY(System.Convert.ToDouble(TempValue_1[j]));
                             if (TempValue_1[j] == 100)
                             {
@@ -425,7 +425,7 @@ namespace 光照上位机
                     {
                         if (TempValue[j] == "")
                         {
-                            chart1.Series[j - 1].Points.AddY(System.Convert.ToDouble(0));
+                            chart1.Series[j - 1].Points.AddY(0);
                             aa.SubItems.Add("");
                         }
                         else
@@ -448,12 +448,12 @@ namespace 光照上位机
                                 {
                                     if (TempValue[j] == "")
                                     {
-                                        chart1.Series[j - 1].Points.AddY(System.Convert.ToDouble(0));
+                                        chart1.Series[j - 1].Points.AddY(0);
                                         aa.SubItems.Add("");
                                     }
                                     else
                                     {
-                                        TempValue_1[j] = System.Convert.ToSingle(100) - TempValue_1[j];
+                                        TempValue_1[j] = 100 - TempValue_1[j];
                                         chart1.Series[j - 1].Points.AddY(System.Convert.ToDouble(TempValue_1[j]));
                                         if (TempValue_1[j] == 100)
                                         {
@@ -471,7 +471,7 @@ namespace 光照上位机
                                 {
                                     if (TempValue[j] == "")
                                     {
-                                        chart1.Series[j - 1].Points.AddY(System.Convert.ToDouble(0));
+                                        chart1.Series[j - 1].Points.AddY(0);
                                         aa.SubItems.Add("");
                                     }
                                     else
@@ -493,12 +493,12 @@ namespace 光照上位机
                                 {
                                     if (TempValue[j] == "")
                                     {
-                                        chart1.Series[j - 1].Points.AddY(System.Convert.ToDouble(0));
+                                        chart1.Series[j - 1].Points.AddY(0);
                                         aa.SubItems.Add("");
                                     }
                                     else
                                     {
-                                        TempValue_1[j] = System.Convert.ToSingle(100) - TempValue_1[j];
+                                        TempValue_1[j] = 100 - TempValue_1[j];
                                         chart1.Series[j - 1].Points.AddY(System.Convert.ToDouble(TempValue_1[j]));
                                         if (TempValue_1[j] == 100)
                                         {

@@ -207,7 +207,7 @@ namespace 光照上位机
                 str3 = str3.Replace(" ", "");
                 if (str1 == "")
                 {
-                    chart1.Series[0].Points.AddY(Convert.ToDouble(0));
+                    chart1.Series[0].Points.AddY(0);
                 }
                 else
                 {
@@ -215,7 +215,7 @@ namespace 光照上位机
                 }
                 if (str2 == "")
                 {
-                    chart1.Series[1].Points.AddY(Convert.ToDouble(0));
+                    chart1.Series[1].Points.AddY(0);
                 }
                 else
                 {
@@ -223,7 +223,7 @@ namespace 光照上位机
                 }
                 if (str3 == "")
                 {
-                    chart1.Series[2].Points.AddY(Convert.ToDouble(0));
+                    chart1.Series[2].Points.AddY(0);
                 }
                 else
                 {
@@ -406,7 +406,7 @@ namespace 光照上位机
                         }
                         if (serialPort1.IsOpen)
                         {
-                            serialPort1.Write(Cmd_Close, 0, 8);
+                            serialPort1.Write(Cmd_Close, 0, Cmd_Close.Length);
                         }
                     }
                     catch
@@ -439,7 +439,7 @@ namespace 光照上位机
                         }
                         if (serialPort1.IsOpen)
                         {
-                            serialPort1.Write(Cmd_Open, 0, 4);
+                            serialPort1.Write(Cmd_Open, 0, Cmd_Open.Length);
                         }
                     }
                     catch
@@ -491,7 +491,7 @@ namespace 光照上位机
                         if (serialPort1.IsOpen == true)
                         {
                             Cmd_Read[2] = Address;
-                            serialPort1.Write(Cmd_Read, 0, 4);
+                            serialPort1.Write(Cmd_Read, 0, Cmd_Read.Length);
                         }
                     }
                     catch
@@ -714,7 +714,7 @@ namespace 光照上位机
                         if (serialPort1.IsOpen == true)
                         {
                             Cmd_ReadBuff[2] = Address;
-                            serialPort1.Write(Cmd_ReadBuff, 0, 4);
+                            serialPort1.Write(Cmd_ReadBuff, 0, Cmd_ReadBuff.Length);
                         }
                     }
                     catch
@@ -919,7 +919,7 @@ namespace 光照上位机
             {
                 for(int j=0;j<5;j++)
                 {
-                    serialPort1.Write(Cmd_Close, 0, 8);
+                    serialPort1.Write(Cmd_Close, 0, Cmd_Close.Length);
                     Thread.Sleep(55);
                 }
             }
